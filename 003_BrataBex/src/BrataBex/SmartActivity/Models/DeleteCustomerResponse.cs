@@ -1,0 +1,7 @@
+namespace BrataBex.SmartActivity.Models
+{
+    /// <summary>
+    /// Empty response body.
+    /// </summary>
+    public class DeleteCustomerResponse { }
+}

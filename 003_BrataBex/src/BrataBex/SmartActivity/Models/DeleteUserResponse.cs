@@ -1,0 +1,9 @@
+namespace BrataBex.SmartActivity.Models
+{
+    /// <summary>
+    /// Empty response body.
+    /// </summary>
+    public class DeleteUserResponse
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace BrataBex.SmartActivity.Models
+{
+    /// <summary>
+    /// Same shape as CustomerWithDetails.
+    /// </summary>
+    public class GetCustomerWithDetailsResponse : CustomerWithDetails
+    {
+    }
+}

@@ -1,0 +1,66 @@
+using System;
+using System.Management;
+
+namespace BrataBex.SmartActivity.Service
+{
+    public class WindowsSessionInfo
+    {
+        public static void GetUserInfo(int sessionId, out string userName, out string userSid)
+        {
+            // Both outputs stay empty when no process in the session yields an owner SID or when
+            // any query throws.
+            userName = string.Empty;
+            userSid = string.Empty;
+            try
+            {
+                ManagementObjectSearcher searcher1 = new ManagementObjectSearcher(
+                    string.Format("Select * From Win32_SessionProcess Where Antecedent LIKE '%Session={0}'", sessionId));
+
+                foreach (ManagementObject queryObj1 in searcher1.Get())
+                {
+                    // Takes the second comma-separated part of the Dependent reference and strips
+                    // the quotes from the value after its '=' to get the process id.
+                    string proccessid = ((string)queryObj1["Dependent"]).Split(',')[1].Split('=')[1].Trim('"');
+                    ManagementObjectSearcher searcher2 = new ManagementObjectSearcher(
+                        "Select * From Win32_Process Where ProcessId = " + proccessid);
+
+                    foreach (ManagementObject queryObj2 in searcher2.Get())
+                    {
+                        // GetOwnerSid fills the first slot of this array with the SID string.
+                        object[] argList = new object[] { string.Empty, string.Empty };
+                        int returnValue = Convert.ToInt32(queryObj2.InvokeMethod("GetOwnerSid", argList));
+
+                        // A nonzero return means the owner could not be read, so the next process
+                        // is tried.
+                        if (returnValue == 0)
+                        {
+                            userSid = (string)argList[0];
+                            userName = (string)queryObj2["Name"];
+                            break;
+                        }
+                    }
+
+                    // Stops at the first process that gave both values.
+                    if (!string.IsNullOrEmpty(userName) && !string.IsNullOrEmpty(userSid))
+                    {
+                        break;
+                    }
+                }
+
+            }
+            catch (Exception ex)
+            {
+                Console.WriteLine("Exception: " + ex.Message);
+            }
+        }
+    }
+
+    public enum ServiceBookingType
+    {
+        Inactivity = 0,
+        SignOnOff = 1,
+        LockUnlock = 2,
+        SuspendWakeUp = 3,
+        Shutdown = 4
+    }
+}
