@@ -23,7 +23,7 @@ namespace BrataBex.SmartActivity.Agent
         private NotifyIcon m_trayIcon;
         private bool m_processing;
         private bool m_screenLocked;
-        private ActivityState m_activityState;
+        private ActivityType m_activityState;
         private bool m_configurationErrorShown;
         private bool m_notificationShown;
 
@@ -78,13 +78,13 @@ namespace BrataBex.SmartActivity.Agent
             SystemEvents.SessionEnded += (s, e) =>
             {
                 m_screenLocked = true;
-                m_activityState = ActivityState.Inactive;
+                m_activityState = ActivityType.Inactive;
             };
 
             SystemEvents.SessionEnding += (s, e) =>
             {
                 m_screenLocked = true;
-                m_activityState = ActivityState.Inactive;
+                m_activityState = ActivityType.Inactive;
             };
 
             SystemEvents.SessionSwitch += (s, e) =>
@@ -94,7 +94,7 @@ namespace BrataBex.SmartActivity.Agent
                     case SessionSwitchReason.SessionLogoff:
                     case SessionSwitchReason.SessionLock:
                         m_screenLocked = true;
-                        m_activityState = ActivityState.Inactive;
+                        m_activityState = ActivityType.Inactive;
                         break;
 
                     // Unlock and logon set the state to active directly, so SetActive books no
@@ -102,7 +102,7 @@ namespace BrataBex.SmartActivity.Agent
                     case SessionSwitchReason.SessionLogon:
                     case SessionSwitchReason.SessionUnlock:
                         m_screenLocked = false;
-                        m_activityState = ActivityState.Active;
+                        m_activityState = ActivityType.Active;
                         break;
                 }
             };
@@ -135,7 +135,7 @@ namespace BrataBex.SmartActivity.Agent
                         HandleConfigurationChange();
                         // The start booking is made once, after the configuration change has set
                         // up input tracking.
-                        CreateBookingInternal(ActivityType.Start).Wait();
+                        CreateBookingInternal(ActivityType.Active).Wait();
                     }
                     else
                     {
@@ -200,9 +200,9 @@ namespace BrataBex.SmartActivity.Agent
         {
             // Im Fall der von der API kommenden Einstellungen, löschen wir unsere interne API, 
             // da diese ja offensichtlich ungültig sind
-            if (source == Reporter.SettingsSource.Api)
+            if (source == Reporter.SettingsSource.TimeCard10)
             {
-                // Only credentials from the API source are cleared and written to file; the toast
+                // Only the timeCard 10 credentials are cleared and written to file; the toast
                 // appears for both sources.
                 m_configuration.TimeCard10.ApiPassword = "";
                 m_configuration.TimeCard10.ApiPasswordEncrypted = "";
@@ -275,12 +275,12 @@ namespace BrataBex.SmartActivity.Agent
             // Egal, welcher Status, wir wenden die Nachricht und eventuelle Icon-Anzeigen aus
             HideInactivityWarnng();
 
-            if (m_activityState == ActivityState.Inactive)
+            if (m_activityState == ActivityType.Inactive)
             {
-                m_activityState = ActivityState.Active;
+                m_activityState = ActivityType.Active;
                 // Switching the state before booking keeps later input from booking a second
                 // start.
-                CreateBookingInternal(ActivityType.Start).Wait();
+                CreateBookingInternal(ActivityType.Active).Wait();
             }
         }
 
@@ -337,7 +337,7 @@ namespace BrataBex.SmartActivity.Agent
             {
                 m_processing = true;
 
-                if (m_activityState == ActivityState.Active && m_configuration.IsValid)
+                if (m_activityState == ActivityType.Active && m_configuration.IsValid)
                 {
                     // Wann wollen wir die Benachrichtigung auf dem Bildschirm anzeigen?
                     if (!m_notificationShown && m_configuration.Inactivity.NotificationTimeout > 0)
@@ -355,8 +355,8 @@ namespace BrataBex.SmartActivity.Agent
                     {
                         if (LastActivity.AddSeconds(m_configuration.Inactivity.ReportingTimeout) < DateTime.Now)
                         {
-                            m_activityState = ActivityState.Inactive;
-                            CreateBookingInternal(ActivityType.End).Wait();
+                            m_activityState = ActivityType.Inactive;
+                            CreateBookingInternal(ActivityType.Inactive).Wait();
 
                             HideInactivityWarnng();
                         }

@@ -38,10 +38,13 @@ namespace BrataBex.SmartActivity.Common
             }
         }
         private GeoCoordinate m_lastPosition = new GeoCoordinate(34.5531284, 18.0480105);
+        private readonly GeoCoordinateWatcher m_watcher = new GeoCoordinateWatcher();
 
         public Reporter(Configuration configuration)
         {
             m_database = new Database();
+            m_watcher.PositionChanged += watcher_PositionChanged;
+            m_watcher.Start();
             HandleConfigurationChange(configuration);
         }
 

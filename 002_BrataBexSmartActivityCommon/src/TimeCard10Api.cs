@@ -21,7 +21,7 @@ namespace BrataBex.SmartActivity.Common
         private readonly bool m_demoMode;
 
         private DateTime m_lastBookingTs = DateTime.MinValue;
-        private BookingType m_lastBookingType = BookingType.Unknown;
+        private BookingType m_lastBookingType = BookingType.Unset;
 
         public TimeCard10Api(string baseUrl, string username, string password, bool demoMode = false) : base(baseUrl)
         {
@@ -58,19 +58,18 @@ namespace BrataBex.SmartActivity.Common
         {
             switch (type)
             {
-                case ActType.Boot:
-                case ActType.Resume:
+                case ActType.Active:
+                case ActType.SignOn:
                 case ActType.Unlock:
-                    return BookingType.In;
+                    return BookingType.Kommen;
 
-                case ActType.Shutdown:
-                case ActType.Suspend:
-                case ActType.Inactivity:
+                case ActType.Inactive:
+                case ActType.SignOff:
                 case ActType.Lock:
-                    return BookingType.Out;
+                    return BookingType.Gehen;
 
                 default:
-                    return BookingType.Unknown;
+                    return BookingType.Unset;
             }
         }
 
@@ -78,18 +77,18 @@ namespace BrataBex.SmartActivity.Common
         {
             switch (newBookingType)
             {
-                case BookingType.In:
-                    return existingBookingType == ExistingBookingType.BookIn;
+                case BookingType.Kommen:
+                    return existingBookingType == ExistingBookingType.Kommen;
 
-                case BookingType.Out:
-                case BookingType.OutByApi:
-                    return existingBookingType == ExistingBookingType.BookOut;
+                case BookingType.Gehen:
+                case BookingType.GehenMitGrund:
+                    return existingBookingType == ExistingBookingType.Gehen;
 
-                case BookingType.BreakIn:
-                    return existingBookingType == ExistingBookingType.BreakIn;
+                case BookingType.Projektbeginn:
+                    return existingBookingType == ExistingBookingType.Projektbeginn;
 
-                case BookingType.BreakOut:
-                    return existingBookingType == ExistingBookingType.BreakOut;
+                case BookingType.Projektende:
+                    return existingBookingType == ExistingBookingType.Projektende;
 
                 default:
                     // Cannot match unknown and invalid types
@@ -101,22 +100,22 @@ namespace BrataBex.SmartActivity.Common
         {
             switch (newBookingType)
             {
-                case BookingType.In:
-                    return ExistingBookingType.BookIn;
+                case BookingType.Kommen:
+                    return ExistingBookingType.Kommen;
 
-                case BookingType.Out:
-                case BookingType.OutByApi:
-                    return ExistingBookingType.BookOut;
+                case BookingType.Gehen:
+                case BookingType.GehenMitGrund:
+                    return ExistingBookingType.Gehen;
 
-                case BookingType.BreakIn:
-                    return ExistingBookingType.BreakIn;
+                case BookingType.Projektbeginn:
+                    return ExistingBookingType.Projektbeginn;
 
-                case BookingType.BreakOut:
-                    return ExistingBookingType.BreakOut;
+                case BookingType.Projektende:
+                    return ExistingBookingType.Projektende;
 
                 default:
                     // Cannot match unknown and invalid types
-                    return ExistingBookingType.None;
+                    return ExistingBookingType.Unset;
             }
         }
 
@@ -157,7 +156,7 @@ namespace BrataBex.SmartActivity.Common
         private async Task<BookingInfo> GetLastBookingByDate(DateTime date)
         {
             // Simple caching mechanism that will prevent an API call in the next 15 seconds
-            if (m_lastBookingType != BookingType.Unknown && m_lastBookingTs.AddSeconds(15) > DateTime.UtcNow)
+            if (m_lastBookingType != BookingType.Unset && m_lastBookingTs.AddSeconds(15) > DateTime.UtcNow)
             {
                 return new BookingInfo
                 {
@@ -168,7 +167,7 @@ namespace BrataBex.SmartActivity.Common
 
             var bookingString = await GetBookingsAsync(date);
             var lastBooking = bookingString.Data
-                .Where(b => b.Type == ExistingBookingType.BookIn || b.Type == ExistingBookingType.BookOut)
+                .Where(b => b.Type == ExistingBookingType.Kommen || b.Type == ExistingBookingType.Gehen)
                 .LastOrDefault();
 
             if (lastBooking == null)

@@ -15,7 +15,8 @@ namespace BrataBex.SmartActivity.Common
         {
             get
             {
-                return WindowsIdentity.GetCurrent().User.Value;
+                // Mono has no SIDs; there the token holds the numeric user id, which stands for it.
+                return Type.GetType("Mono.Runtime") != null ? WindowsIdentity.GetCurrent().Token.ToString() : WindowsIdentity.GetCurrent().User.Value;
             }
         }
 

@@ -35,7 +35,9 @@ namespace BrataBex.SmartActivity.Service
                         if (returnValue == 0)
                         {
                             userSid = (string)argList[0];
-                            userName = (string)queryObj2["Name"];
+                            // Win32_Process.Name is the process name; GetOwner gives the owner's user name.
+                            queryObj2.InvokeMethod("GetOwner", argList);
+                            userName = (string)argList[0];
                             break;
                         }
                     }
