@@ -20,16 +20,16 @@ dotnet build BrataBex.sln -nologo -v q
 agent=001_BrataBexSmartActivityAgent/bin/Debug/net48/BrataBex.SmartActivity.Agent
 cp "$(readlink -f "$(command -v mono)")" "$agent"
 
+export PATH="$PWD/stubs/bin:$PATH"
+screen=(xvfb-run -a -s "-screen 0 1280x1024x24")
 case "$1" in
     test)
+        # A new user's folder for the settings, the logs and Mono's trust store
         export XDG_CONFIG_HOME="$(mktemp -d)"
-        stubs/run.sh xvfb-run -a dotnet test tests --no-build -nologo
+        stubs/run.sh "${screen[@]}" dotnet test tests --no-build -nologo "${@:2}"
         ;;
     start)
-        export PATH="$PWD/stubs/bin:$PATH"
-        if [ -z "$DISPLAY" ]; then
-            exec stubs/run.sh xvfb-run -a "$agent" "$agent.exe"
-        fi
-        exec stubs/run.sh "$agent" "$agent.exe"
+        [ -n "$DISPLAY" ] && screen=()
+        exec stubs/run.sh "${screen[@]}" "$agent" "$agent.exe"
         ;;
 esac

@@ -49,7 +49,7 @@ namespace BrataBex.SmartActivity.Common
 
         private LiteDatabase Open()
         {
-            return new LiteDatabase($"Filename={DatabaseFilePath};Connection=direct");
+            return new LiteDatabase($"Filename={DatabaseFilePath};Connection=shared");
         }
 
         public void AddActivity(Activity activity)

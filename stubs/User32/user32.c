@@ -1,14 +1,15 @@
 /*
  * Stand-in for Windows' User32.dll under Mono (libUser32.so), with only the four functions the
- * agent calls. A thread watches the X display through XInput2 raw events: a pointer movement
- * calls the WH_MOUSE_LL procedures with WM_MOUSEMOVE, a key going down the WH_KEYBOARD_LL ones
- * with WM_KEYDOWN. GetLastInputInfo gives the time of the last such input in milliseconds of
- * CLOCK_MONOTONIC, the clock of Mono's Environment.TickCount.
+ * agent calls. A thread watches the X display: a change of the pointer's position (looked at every
+ * 50 ms) calls the WH_MOUSE_LL procedures with WM_MOUSEMOVE, a key going down (an XInput2 raw
+ * event) the WH_KEYBOARD_LL ones with WM_KEYDOWN. GetLastInputInfo gives the time of the last such
+ * input in milliseconds of CLOCK_MONOTONIC, the clock of Mono's Environment.TickCount.
  *
  * Build: gcc -shared -fPIC -o libUser32.so user32.c -lXi -lX11 -lpthread
  */
 #include <X11/Xlib.h>
 #include <X11/extensions/XInput2.h>
+#include <poll.h>
 #include <pthread.h>
 #include <stdint.h>
 #include <time.h>
@@ -41,18 +42,32 @@ static uint32_t tick_count(void)
 }
 
 /* Called under the lock, so that a procedure is never called after it was unhooked. */
-static void call_hooks(int type, intptr_t message)
+static void *call_hooks(void *type)
 {
     pthread_mutex_lock(&lock);
     last_input = tick_count();
     for (int i = 0; i < MAX_HOOKS; i++)
     {
-        if (hooks[i] && hook_types[i] == type)
+        if (hooks[i] && hook_types[i] == (intptr_t)type)
         {
-            hooks[i](0, message, 0);
+            hooks[i](0, (intptr_t)type == WH_MOUSE_LL ? WM_MOUSEMOVE : WM_KEYDOWN, 0);
         }
     }
     pthread_mutex_unlock(&lock);
+    return NULL;
+}
+
+/*
+ * The procedures run on a thread that ends right after: Mono takes on a thread that calls into it
+ * and lets it go when it ends, so the watcher never keeps the runtime from shutting down.
+ */
+static void report(intptr_t type)
+{
+    pthread_t thread;
+    if (pthread_create(&thread, NULL, call_hooks, (void *)type) == 0)
+    {
+        pthread_join(thread, NULL);
+    }
 }
 
 static void *watch_display(void *unused)
@@ -64,23 +79,38 @@ static void *watch_display(void *unused)
         return NULL;
     }
 
+    Window root = DefaultRootWindow(display), root_return, child;
     unsigned char bits[XIMaskLen(XI_LASTEVENT)] = { 0 };
     XIEventMask mask = { XIAllMasterDevices, sizeof(bits), bits };
-    XISetMask(bits, XI_RawMotion);
     XISetMask(bits, XI_RawKeyPress);
-    XISelectEvents(display, DefaultRootWindow(display), &mask, 1);
+    XISelectEvents(display, root, &mask, 1);
     XSync(display, False);
 
+    int x, y, last_x = -1, last_y = -1, window_x, window_y;
+    unsigned int buttons;
+    struct pollfd connection = { ConnectionNumber(display), POLLIN, 0 };
     for (;;)
     {
-        XEvent ev;
-        XNextEvent(display, &ev);
-        if (ev.xcookie.type == GenericEvent && ev.xcookie.extension == opcode && XGetEventData(display, &ev.xcookie))
+        while (XPending(display))
         {
-            int motion = ev.xcookie.evtype == XI_RawMotion;
-            XFreeEventData(display, &ev.xcookie);
-            call_hooks(motion ? WH_MOUSE_LL : WH_KEYBOARD_LL, motion ? WM_MOUSEMOVE : WM_KEYDOWN);
+            XEvent ev;
+            XNextEvent(display, &ev);
+            if (ev.xcookie.type == GenericEvent && ev.xcookie.extension == opcode && XGetEventData(display, &ev.xcookie))
+            {
+                XFreeEventData(display, &ev.xcookie);
+                report(WH_KEYBOARD_LL);
+            }
         }
+        if (XQueryPointer(display, root, &root_return, &child, &x, &y, &window_x, &window_y, &buttons) && (x != last_x || y != last_y))
+        {
+            if (last_x >= 0)
+            {
+                report(WH_MOUSE_LL);
+            }
+            last_x = x;
+            last_y = y;
+        }
+        poll(&connection, 1, 50);
     }
 }
 

@@ -1,0 +1,150 @@
+using BrataBex.SmartActivity.Agent;
+using BrataBex.SmartActivity.Common;
+using BrataBex.SmartActivity.Models;
+using SmartActivityModelLib.TimeCard10.Models;
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using Xunit;
+using static BrataBex.SmartActivity.Tests.Helpers;
+
+namespace BrataBex.SmartActivity.Tests
+{
+    public class AgentTests
+    {
+        private static readonly Version AgentVersion = typeof(SettingsForm).Assembly.GetName().Version;
+        private static readonly string Version = $"{AgentVersion.Major}.{AgentVersion.Minor}.{AgentVersion.Build}";
+
+        private static Process StartAgent()
+        {
+            var folder = Path.Combine(RepositoryFolder(), "001_BrataBexSmartActivityAgent", "bin", "Debug", "net48");
+            var agent = Path.Combine(folder, "BrataBex.SmartActivity.Agent");
+            return Process.Start(new ProcessStartInfo(agent, agent + ".exe") { UseShellExecute = false });
+        }
+
+        private static IDisposable NewMain(Configuration configuration)
+        {
+            var type = typeof(SettingsForm).Assembly.GetType("BrataBex.SmartActivity.Agent.Main");
+            return (IDisposable)Activator.CreateInstance(type, configuration);
+        }
+
+        private static ExistingBookingType LastBookingToday(string user, string password)
+        {
+            // Not on this thread: the tray icon has given it a WinForms synchronization context.
+            var bookings = Task.Run(() => new TimeCard10Api(TimeCardUrl, user, password).GetBookingsAsync(DateTime.Today)).Result.Data;
+            return bookings.LastOrDefault()?.Type ?? ExistingBookingType.Unset;
+        }
+
+        [Fact]
+        public void NewUserGetsConfigurationToastThatOpensSettingsAndASecondStartEndsTheFirst()
+        {
+            var configuration = new Configuration(false);
+            File.Delete(configuration.SettingsFilePath);
+            var first = StartAgent();
+            Process second = null;
+            try
+            {
+                Assert.True(WaitFor(() => Screen().Contains("Konfiguration erkannt.")));
+                var toast = Run("xdotool", "search --name \"Konfiguration erkannt\"").Split('\n')[0];
+                Run("xdotool", $"mousemove --window {toast} 20 20 click 1");
+                Assert.True(WaitFor(() => Screen().Contains("SmartActivity Agent V " + Version + " - Einstellungen")));
+
+                second = StartAgent();
+                Assert.True(first.WaitForExit(15000));
+                Assert.False(second.HasExited);
+                var log = Directory.GetFiles(Path.Combine(configuration.UserDataPath, "Logs"), "agent-*.log").Single();
+                Assert.True(WaitFor(() => File.ReadAllText(log).Contains("Application V " + Version + " started.")));
+            }
+            finally
+            {
+                foreach (var agent in new[] { first, second }.Where(p => p != null && !p.HasExited))
+                {
+                    agent.Kill();
+                }
+            }
+        }
+
+        [Fact]
+        public void TrayIconNamesTheAgentAndItsMenuOpensTheSettings()
+        {
+            using (var main = NewMain(new Configuration(false)))
+            {
+                var icon = Field<NotifyIcon>(main, "m_trayIcon");
+                Assert.Equal("SmartActivity Agent V " + Version, icon.Text);
+                string title = null;
+                WithModals(icon.ContextMenu.MenuItems.Cast<MenuItem>().Single(i => i.Text == "Einstellungen").PerformClick, form =>
+                {
+                    title = form.Text;
+                    form.Close();
+                });
+                Assert.Equal("SmartActivity Agent V " + Version + " - Einstellungen", title);
+            }
+        }
+
+        [Fact]
+        public void BehindTheLicenceCheckInputBooksKommenAndInactivityWarnsAndBooksGehen()
+        {
+            var configuration = SecuredConfiguration("emuster", "Passwort456");
+            configuration.Inactivity.NotificationText = "Inaktiv seit einer Sekunde";
+            configuration.Inactivity.NotificationTimeout = 1;
+            configuration.Inactivity.ReportingTimeout = 4;
+            using (var main = NewMain(configuration))
+            {
+                // The licence stand-in refuses the licence: no tracking, the configuration toast shows.
+                Assert.True(WaitFor(() => Screen().Contains("Konfiguration erkannt.")));
+                Assert.Null(Field<System.Timers.Timer>(main, "m_inactivityTimer"));
+
+                // What Main does once a licence check has given the key that opens the secure settings.
+                Call(main, "HandleConfigurationChange");
+                Call(main, "CreateBookingInternal", ActivityType.Active);
+                Assert.True(WaitFor(() => LastBookingToday("emuster", "Passwort456") == ExistingBookingType.Kommen));
+                Assert.True(WaitFor(() => Screen().Contains("Inaktiv seit einer Sekunde")));
+                Assert.True(WaitFor(() => LastBookingToday("emuster", "Passwort456") == ExistingBookingType.Gehen));
+                Assert.True(WaitFor(() => !Screen().Contains("Inaktiv seit einer Sekunde")));
+
+                Run("xdotool", "mousemove 300 300 mousemove 310 310");
+                Assert.True(WaitFor(() => LastBookingToday("emuster", "Passwort456") == ExistingBookingType.Kommen));
+            }
+        }
+
+        [Fact]
+        public void InputHooksReportPointerAndKeysOfTheWholeDisplay()
+        {
+            int moved = 0, pressed = 0;
+            var mouse = new MouseInput();
+            var keyboard = new KeyboardInput();
+            mouse.MouseMoved += (s, e) => Interlocked.Increment(ref moved);
+            keyboard.KeyBoardKeyPressed += (s, e) => Interlocked.Increment(ref pressed);
+            var before = new AllInputSources().GetLastInputTime();
+            Thread.Sleep(1000);
+
+            Run("xdotool", "mousemove 100 120 mousemove 130 150");
+            Assert.True(WaitFor(() => moved > 0, 5));
+            Assert.Equal(0, pressed);
+            Run("xdotool", "key shift");
+            Assert.True(WaitFor(() => pressed > 0, 5));
+            Assert.True(new AllInputSources().GetLastInputTime() > before.AddMilliseconds(900));
+            GC.KeepAlive(mouse);
+            GC.KeepAlive(keyboard);
+        }
+
+        [Fact]
+        public void RefusedCredentialsClearTheStoredPasswordAndQueueTheBooking()
+        {
+            var configuration = SecuredConfiguration("emuster", "falsch");
+            configuration.WriteToFile();
+            File.Delete(new Database().DatabaseFilePath);
+            using (var main = NewMain(configuration))
+            {
+                Call(main, "CreateBookingInternal", ActivityType.Active);
+                Assert.True(WaitFor(() => new Configuration(true).TimeCard10.ApiPasswordEncrypted == ""));
+                Assert.False(new Configuration(true).IsValid);
+                Assert.Contains(new Database().GetQueue(), a => a.ActivityType == ActivityType.Active && a.UserSID == UserInfo.UserSID);
+            }
+        }
+    }
+}
