@@ -19,11 +19,13 @@ namespace BrataBex.SmartActivity.Tests
         private static readonly Version AgentVersion = typeof(SettingsForm).Assembly.GetName().Version;
         private static readonly string Version = $"{AgentVersion.Major}.{AgentVersion.Minor}.{AgentVersion.Build}";
 
-        private static Process StartAgent()
+        private static Process StartAgent(string display)
         {
             var folder = Path.Combine(RepositoryFolder(), "001_BrataBexSmartActivityAgent", "bin", "Debug", "net48");
             var agent = Path.Combine(folder, "BrataBex.SmartActivity.Agent");
-            return Process.Start(new ProcessStartInfo(agent, agent + ".exe") { UseShellExecute = false });
+            var start = new ProcessStartInfo(agent, agent + ".exe") { UseShellExecute = false };
+            start.EnvironmentVariables["DISPLAY"] = display;
+            return Process.Start(start);
         }
 
         private static IDisposable NewMain(Configuration configuration)
@@ -44,16 +46,20 @@ namespace BrataBex.SmartActivity.Tests
         {
             var configuration = new Configuration(false);
             File.Delete(configuration.SettingsFilePath);
-            var first = StartAgent();
-            Process second = null;
+            // A screen of its own, apart from the windows of the other tests
+            const string display = ":73";
+            var screen = Process.Start(new ProcessStartInfo("Xvfb", display + " -screen 0 1280x1024x24") { UseShellExecute = false });
+            Process first = null, second = null;
             try
             {
-                Assert.True(WaitFor(() => Screen().Contains("Konfiguration erkannt.")));
-                var toast = Run("xdotool", "search --name \"Konfiguration erkannt\"").Split('\n')[0];
-                Run("xdotool", $"mousemove --window {toast} 20 20 click 1");
-                Assert.True(WaitFor(() => Screen().Contains("SmartActivity Agent V " + Version + " - Einstellungen")));
+                Assert.True(WaitFor(() => Screen(display).Contains("root window")));
+                first = StartAgent(display);
+                Assert.True(WaitFor(() => Screen(display).Contains("Konfiguration erkannt.")));
+                var toast = Run("xdotool", "search --name \"Konfiguration erkannt\"", display).Split('\n')[0];
+                Run("xdotool", $"mousemove --window {toast} 20 20 click 1", display);
+                Assert.True(WaitFor(() => Screen(display).Contains("SmartActivity Agent V " + Version + " - Einstellungen")));
 
-                second = StartAgent();
+                second = StartAgent(display);
                 Assert.True(first.WaitForExit(15000));
                 Assert.False(second.HasExited);
                 var log = Directory.GetFiles(Path.Combine(configuration.UserDataPath, "Logs"), "agent-*.log").Single();
@@ -65,6 +71,7 @@ namespace BrataBex.SmartActivity.Tests
                 {
                     agent.Kill();
                 }
+                Run("kill", screen.Id.ToString());
             }
         }
 
@@ -91,11 +98,11 @@ namespace BrataBex.SmartActivity.Tests
             var configuration = SecuredConfiguration("emuster", "Passwort456");
             configuration.Inactivity.NotificationText = "Inaktiv seit einer Sekunde";
             configuration.Inactivity.NotificationTimeout = 1;
-            configuration.Inactivity.ReportingTimeout = 4;
+            configuration.Inactivity.ReportingTimeout = 6;
             using (var main = NewMain(configuration))
             {
                 // The licence stand-in refuses the licence: no tracking, the configuration toast shows.
-                Assert.True(WaitFor(() => Screen().Contains("Konfiguration erkannt.")));
+                Assert.True(WaitFor(() => Field<bool>(main, "m_configurationErrorShown")));
                 Assert.Null(Field<System.Timers.Timer>(main, "m_inactivityTimer"));
 
                 // What Main does once a licence check has given the key that opens the secure settings.

@@ -72,9 +72,13 @@ namespace BrataBex.SmartActivity.Tests
             return true;
         }
 
-        public static string Run(string file, string arguments)
+        public static string Run(string file, string arguments, string display = null)
         {
             var start = new ProcessStartInfo(file, arguments) { UseShellExecute = false, RedirectStandardOutput = true, StandardOutputEncoding = Encoding.UTF8 };
+            if (display != null)
+            {
+                start.EnvironmentVariables["DISPLAY"] = display;
+            }
             using (var process = Process.Start(start))
             {
                 var output = process.StandardOutput.ReadToEnd();
@@ -86,9 +90,9 @@ namespace BrataBex.SmartActivity.Tests
         /// <summary>
         /// The names of the windows on the X display; Mono names a control's window by its text.
         /// </summary>
-        public static string Screen()
+        public static string Screen(string display = null)
         {
-            return Run("xwininfo", "-root -tree");
+            return Run("xwininfo", "-root -tree", display);
         }
 
         /// <summary>
