@@ -30,6 +30,10 @@ namespace BrataBex.SmartActivity.Tests
 
         private static IDisposable NewMain(Configuration configuration)
         {
+            // As on Windows, where the tray icon is no control, the licence check's continuation
+            // runs on the thread pool instead of waiting for a message loop of the tests.
+            WindowsFormsSynchronizationContext.AutoInstall = false;
+            SynchronizationContext.SetSynchronizationContext(null);
             var type = typeof(SettingsForm).Assembly.GetType("BrataBex.SmartActivity.Agent.Main");
             return (IDisposable)Activator.CreateInstance(type, configuration);
         }
