@@ -6,35 +6,23 @@ namespace BrataBex.SmartActivity.Agent
     /// Raises MouseMoved for every movement of the mouse anywhere on the desktop, through a
     /// low-level mouse hook.
     /// </summary>
-    public class MouseInput
+    public class MouseInput : LowLevelHook
     {
         private const int WH_MOUSE_LL = 14;
         private const int WM_MOUSEMOVE = 0x0200;
 
-        // Kept in a field, so the garbage collector leaves the delegate alive while the hook uses it.
-        private readonly WindowsHookHelper.HookDelegate m_hookDelegate;
-        private readonly IntPtr m_hook;
-
         public event EventHandler MouseMoved;
 
-        public MouseInput()
+        public MouseInput() : base(WH_MOUSE_LL)
         {
-            m_hookDelegate = HookProc;
-            m_hook = WindowsHookHelper.SetWindowsHookEx(WH_MOUSE_LL, m_hookDelegate, IntPtr.Zero, 0);
         }
 
-        ~MouseInput()
+        protected override void OnMessage(int message)
         {
-            WindowsHookHelper.UnhookWindowsHookEx(m_hook);
-        }
-
-        private IntPtr HookProc(int code, IntPtr wParam, IntPtr lParam)
-        {
-            if (code >= 0 && wParam == (IntPtr)WM_MOUSEMOVE)
+            if (message == WM_MOUSEMOVE)
             {
                 MouseMoved?.Invoke(this, EventArgs.Empty);
             }
-            return WindowsHookHelper.CallNextHookEx(m_hook, code, wParam, lParam);
         }
     }
 }
