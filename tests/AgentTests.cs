@@ -7,7 +7,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Threading;
-using System.Threading.Tasks;
 using System.Windows.Forms;
 using Xunit;
 using static BrataBex.SmartActivity.Tests.Helpers;
@@ -40,9 +39,7 @@ namespace BrataBex.SmartActivity.Tests
 
         private static ExistingBookingType LastBookingToday(string user, string password)
         {
-            // Not on this thread: the tray icon has given it a WinForms synchronization context.
-            var bookings = Task.Run(() => new TimeCard10Api(TimeCardUrl, user, password).GetBookingsAsync(DateTime.Today)).Result.Data;
-            return bookings.LastOrDefault()?.Type ?? ExistingBookingType.Unset;
+            return BookingsOf(DateTime.Today, user, password).LastOrDefault()?.Type ?? ExistingBookingType.Unset;
         }
 
         [Fact]

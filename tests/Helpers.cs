@@ -1,4 +1,5 @@
 using BrataBex.SmartActivity.Common;
+using SmartActivityModelLib.TimeCard10.Models;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -7,6 +8,7 @@ using System.Linq;
 using System.Reflection;
 using System.Text;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Xunit;
 
@@ -40,6 +42,15 @@ namespace BrataBex.SmartActivity.Tests
             configuration.TimeCard10.ApiUsername = user;
             Assert.True(configuration.TimeCard10.UpdatePassword(password, PasswordKey));
             return configuration;
+        }
+
+        /// <summary>
+        /// The day's bookings of a user at the timeCard 10 stand-in. Read on the thread pool: a
+        /// tray icon may have given the calling thread a WinForms synchronization context.
+        /// </summary>
+        public static Booking[] BookingsOf(DateTime day, string user = "mmuster", string password = "Geheim123")
+        {
+            return Task.Run(() => new TimeCard10Api(TimeCardUrl, user, password).GetBookingsAsync(day)).Result.Data;
         }
 
         public static object Call(object target, string method, params object[] args)

@@ -16,11 +16,6 @@ namespace BrataBex.SmartActivity.Tests
     /// </summary>
     public class ReporterTests
     {
-        private static Booking[] BookingsOf(DateTime day)
-        {
-            return new TimeCard10Api(TimeCardUrl, "mmuster", "Geheim123").GetBookingsAsync(day).Result.Data;
-        }
-
         [Fact]
         public async Task CreateBookingBooksKommenSkipsTheSameTypeAgainAndBooksGehen()
         {
