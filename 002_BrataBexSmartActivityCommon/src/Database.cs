@@ -14,6 +14,9 @@ namespace BrataBex.SmartActivity.Common
     /// </summary>
     public class Database
     {
+        // LiteDB's shared mapper is not safe while two threads first use a type: one call at a time.
+        private static readonly object s_lock = new object();
+
         public class Activity
         {
             public int Id { get; set; }
@@ -54,6 +57,7 @@ namespace BrataBex.SmartActivity.Common
 
         public void AddActivity(Activity activity)
         {
+            lock (s_lock)
             using (var db = Open())
             {
                 db.GetCollection<Activity>("queue").Insert(activity);
@@ -65,6 +69,7 @@ namespace BrataBex.SmartActivity.Common
         /// </summary>
         public List<Activity> GetQueue()
         {
+            lock (s_lock)
             using (var db = Open())
             {
                 return db.GetCollection<Activity>("queue").FindAll().OrderBy(a => a.Id).ToList();
@@ -73,6 +78,7 @@ namespace BrataBex.SmartActivity.Common
 
         public void DeleteActivity(int id)
         {
+            lock (s_lock)
             using (var db = Open())
             {
                 db.GetCollection<Activity>("queue").Delete(id);
@@ -81,6 +87,7 @@ namespace BrataBex.SmartActivity.Common
 
         public void SaveHeartbeat(string userSid)
         {
+            lock (s_lock)
             using (var db = Open())
             {
                 db.GetCollection<HeartBeat>("heartbeats").Upsert(new HeartBeat { UserSID = userSid, TimestampUTC = DateTime.UtcNow });
@@ -89,6 +96,7 @@ namespace BrataBex.SmartActivity.Common
 
         public IEnumerable<HeartBeat> GetLastHeartbeat()
         {
+            lock (s_lock)
             using (var db = Open())
             {
                 return db.GetCollection<HeartBeat>("heartbeats").FindAll()
