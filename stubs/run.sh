@@ -1,7 +1,8 @@
 #!/bin/bash
-# Starts the stand-in servers of stubs/Servers, runs the given command while they run, and stops
-# them again: timeCard 10 on https://localhost:$TIMECARD10_PORT (users in timecard10-users.txt) and
-# the licence server, which refuses every licence, on http://localhost:$LICENSE_PORT.
+# Starts the stand-in servers of stubs/Servers (or uses those of another run that still runs), runs
+# the given command while they run, and stops them again when no other run needs them: timeCard 10
+# on https://localhost:$TIMECARD10_PORT (users in timecard10-users.txt) and the licence server,
+# which refuses every licence, on http://localhost:$LICENSE_PORT.
 # The self-signed certificate of the timeCard 10 stand-in is made here on first use and handed to
 # Mono's trust store of the user (cert-sync --user). SmartActivity.ApiBaseUrl in the user's settings
 # file is set to the licence stand-in when it is not set.
@@ -17,10 +18,15 @@ if [ ! -f "$run/cert.pem" ]; then
 fi
 cert-sync --quiet --user "$run/cert.pem"
 
+# Servers that already answer (another start's) are used; the last command to end stops them.
+touch "$run/user.$$"
+trap 'rm -f "$run/user.$$"; for u in "$run"/user.*; do kill -0 "${u##*.}" 2>/dev/null && servers=; done; kill $servers 2>/dev/null' EXIT
+if ! curl -s --cacert "$run/cert.pem" -o /dev/null "https://localhost:$TIMECARD10_PORT/"; then
 dotnet "$here/Servers/bin/Debug/net10.0/Servers.dll" "$TIMECARD10_PORT" "$LICENSE_PORT" \
     "$run/cert.pem" "$run/key.pem" "$here/timecard10-users.txt" > "$run/servers.log" 2>&1 &
-servers=$!
-trap 'kill $servers 2>/dev/null' EXIT
+echo $! > "$run/servers.pid"
+fi
+servers=$(cat "$run/servers.pid")
 for _ in $(seq 120); do
     curl -s --cacert "$run/cert.pem" -o /dev/null "https://localhost:$TIMECARD10_PORT/" && break
     kill -0 $servers 2>/dev/null || { cat "$run/servers.log"; exit 1; }
