@@ -18,7 +18,8 @@ dotnet build BrataBex.sln -nologo -v q
 # Under Mono the agent runs in a copy of the runtime named after it, so that its process name is
 # the agent's, as on Windows (Program.KillOtherAgent looks for that name).
 agent=001_BrataBexSmartActivityAgent/bin/Debug/net48/BrataBex.SmartActivity.Agent
-cmp -s "$(readlink -f "$(command -v mono)")" "$agent" || cp --remove-destination "$(readlink -f "$(command -v mono)")" "$agent"
+runtime="$(readlink -f "$(command -v mono)")"
+cmp -s "$runtime" "$agent" || cp --remove-destination "$runtime" "$agent"
 
 export PATH="$PWD/stubs/bin:$PATH"
 screen=(xvfb-run -a -s "-screen 0 1280x1024x24")

@@ -20,15 +20,16 @@ cert-sync --quiet --user "$run/cert.pem"
 
 # Servers that already answer (another start's) are used; the last command to end stops them.
 touch "$run/user.$$"
-trap 'rm -f "$run/user.$$"; for u in "$run"/user.*; do kill -0 "${u##*.}" 2>/dev/null && servers=; done; kill $servers 2>/dev/null' EXIT
-if ! curl -s --cacert "$run/cert.pem" -o /dev/null "https://localhost:$TIMECARD10_PORT/"; then
+trap 'rm -f "$run/user.$$"; for u in "$run"/user.*; do kill -0 "${u##*.}" 2>/dev/null && servers=; done; kill $servers 2>/dev/null || true' EXIT
+answers() { curl -s --cacert "$run/cert.pem" -o /dev/null "https://localhost:$TIMECARD10_PORT/"; }
+if ! answers; then
 dotnet "$here/Servers/bin/Debug/net10.0/Servers.dll" "$TIMECARD10_PORT" "$LICENSE_PORT" \
     "$run/cert.pem" "$run/key.pem" "$here/timecard10-users.txt" > "$run/servers.log" 2>&1 &
 echo $! > "$run/servers.pid"
 fi
 servers=$(cat "$run/servers.pid")
 for _ in $(seq 120); do
-    curl -s --cacert "$run/cert.pem" -o /dev/null "https://localhost:$TIMECARD10_PORT/" && break
+    answers && break
     kill -0 $servers 2>/dev/null || { cat "$run/servers.log"; exit 1; }
     sleep 0.5
 done
