@@ -55,10 +55,14 @@ namespace BrataBex.SmartActivity.Tests
         }
 
         [Fact]
-        public void NewBookingRequestSendsDateTimeTypeAndCoordinatesWithDotsInAnyCulture()
+        public void NewBookingRequestSendsDateTimeTypeAndCoordinatesWithDotsInAnyCultureAndTimeZone()
         {
             var culture = Thread.CurrentThread.CurrentCulture;
+            var zone = Environment.GetEnvironmentVariable("TZ");
             Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            // West of UTC, where DateTime.MinValue as local time lies hours after 00:00 UTC
+            Environment.SetEnvironmentVariable("TZ", "America/New_York");
+            TimeZoneInfo.ClearCachedData();
             try
             {
                 var time = new DateTime(2026, 5, 4, 14, 30, 15);
@@ -73,6 +77,8 @@ namespace BrataBex.SmartActivity.Tests
             finally
             {
                 Thread.CurrentThread.CurrentCulture = culture;
+                Environment.SetEnvironmentVariable("TZ", zone);
+                TimeZoneInfo.ClearCachedData();
             }
         }
 

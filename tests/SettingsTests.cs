@@ -68,6 +68,9 @@ namespace BrataBex.SmartActivity.Tests
         public void AdvancedSettingsOpenOnlyWithTheAdminPasswordAndShowTheLogs()
         {
             var configuration = new Configuration(false);
+            // The hash is salted, not the plain MD5 of the password; older files' MD5 still counts.
+            Assert.NotEqual(Encryption.GenerateMD5Hash(""), configuration.AdminPasswordHash);
+            Assert.True(Encryption.VerifyPasswordHash("alt", Encryption.GenerateMD5Hash("alt")));
             Logging.Initialize(configuration.UserDataPath, "agent", "Information");
             Logging.Information("Eintrag für die Logs");
             using (var form = new SettingsForm(configuration))

@@ -21,8 +21,9 @@ namespace BrataBex.SmartActivity.Agent
             lastInputInfo.cbSize = (uint)Marshal.SizeOf(lastInputInfo);
             GetLastInputInfo(ref lastInputInfo);
             // Environment.TickCount and dwTime are both milliseconds since boot, so a difference
-            // of 5000 puts the last input five seconds before now.
-            return DateTime.Now.AddMilliseconds(-(Environment.TickCount - lastInputInfo.dwTime));
+            // of 5000 puts the last input five seconds before now. Both wrap as 32-bit counters,
+            // so the difference is taken unsigned.
+            return DateTime.Now.AddMilliseconds(-((uint)Environment.TickCount - lastInputInfo.dwTime));
         }
     }
 }

@@ -5,6 +5,7 @@ using BrataBex.SmartActivity.Common;
 using BrataBex.SmartActivity.Models;
 using System;
 using System.Reflection;
+using System.Threading;
 using System.Threading.Tasks;
 using System.Timers;
 using System.Windows.Forms;
@@ -21,7 +22,7 @@ namespace BrataBex.SmartActivity.Agent
         private DateTime m_lastMouseMove = DateTime.Now;
         private DateTime m_lastKeyboardInput = DateTime.Now;
         private NotifyIcon m_trayIcon;
-        private bool m_processing;
+        private readonly object m_stateLock = new object();
         private bool m_screenLocked;
         private ActivityType m_activityState;
         private bool m_configurationErrorShown;
@@ -128,7 +129,8 @@ namespace BrataBex.SmartActivity.Agent
             {
                 m_reporter.VerifyLicenseRetrievePasswordKey().ContinueWith(task =>
                 {
-                    var apiKey = task.Result;
+                    // A faulted check counts as a refused licence.
+                    var apiKey = task.Status == TaskStatus.RanToCompletion ? task.Result : null;
 
                     if (!string.IsNullOrWhiteSpace(apiKey) && m_configuration.ParseSecureSettings(apiKey))
                     {
@@ -153,15 +155,16 @@ namespace BrataBex.SmartActivity.Agent
 
         private void HandleConfigurationChange()
         {
-            // Subscriptions are added on every call while inactivity booking is on, so repeated
-            // settings changes add further handler copies; removing one handler per call leaves
-            // the rest.
+            // Each handler is removed before it is added, so repeated settings changes keep one
+            // subscription.
             if (m_configuration.BookableActions.Inactivity)
             {
                 Logging.Verbose("Creating mouse movement subscription");
+                m_mouse.MouseMoved -= MouseMoved;
                 m_mouse.MouseMoved += MouseMoved;
 
                 Logging.Verbose("Creating keyboard key press subscription");
+                m_keyboard.KeyBoardKeyPressed -= KeyBoardKeyPressed;
                 m_keyboard.KeyBoardKeyPressed += KeyBoardKeyPressed;
 
                 // At most one timer exists; it ticks every second and checks both timeouts.
@@ -219,7 +222,9 @@ namespace BrataBex.SmartActivity.Agent
             {
                 m_inactivityTimer.Stop();
                 m_inactivityTimer.Elapsed -= InactivityTimer_Tick;
+                m_inactivityTimer.Dispose();
             }
+            m_trayIcon.Dispose();
 
             m_reporter.OnInvalidSettings -= HandleInvalidSettings;
         }
@@ -275,12 +280,16 @@ namespace BrataBex.SmartActivity.Agent
             // Egal, welcher Status, wir wenden die Nachricht und eventuelle Icon-Anzeigen aus
             HideInactivityWarnng();
 
-            if (m_activityState == ActivityType.Inactive)
+            // The lock keeps a start from running alongside the timer's end booking.
+            lock (m_stateLock)
             {
-                m_activityState = ActivityType.Active;
-                // Switching the state before booking keeps later input from booking a second
-                // start.
-                CreateBookingInternal(ActivityType.Active).Wait();
+                if (m_activityState == ActivityType.Inactive)
+                {
+                    m_activityState = ActivityType.Active;
+                    // Switching the state before booking keeps later input from booking a second
+                    // start.
+                    CreateBookingInternal(ActivityType.Active).Wait();
+                }
             }
         }
 
@@ -323,20 +332,18 @@ namespace BrataBex.SmartActivity.Agent
 
         /// <summary>
         /// Timer ticks run on thread pool threads, so a tick can start while the previous one is
-        /// still waiting for its booking.
+        /// still waiting for its booking; the lock, shared with SetActive, lets only one run.
         /// </summary>
         private void InactivityTimer_Tick(object sender, ElapsedEventArgs e)
         {
             // Falls wir bereits verarbeiten, überspringen wir die weitere Verarbeitung und warten auf den nächsten Tick
-            if (m_processing)
+            if (!Monitor.TryEnter(m_stateLock))
             {
                 return;
             }
 
             try
             {
-                m_processing = true;
-
                 if (m_activityState == ActivityType.Active && m_configuration.IsValid)
                 {
                     // Wann wollen wir die Benachrichtigung auf dem Bildschirm anzeigen?
@@ -365,19 +372,19 @@ namespace BrataBex.SmartActivity.Agent
             }
             finally
             {
-                m_processing = false;
+                Monitor.Exit(m_stateLock);
             }
         }
 
         /// <summary>
-        /// The outer task completes once the request has started, so waiting on it does not wait
-        /// for the booking itself; a failed booking only shows the configuration toast.
+        /// The task completes once the booking has ended; a failed booking only shows the
+        /// configuration toast.
         /// </summary>
         private Task CreateBookingInternal(ActivityType activityType)
         {
             return Task.Run(() =>
             {
-                m_reporter.CreateBooking(activityType, DateTime.Now, UserInfo.UserSID, UserInfo.UserName)
+                return m_reporter.CreateBooking(activityType, DateTime.Now, UserInfo.UserSID, UserInfo.UserName)
                     .ContinueWith(task =>
                     {
                         if (task.Exception != null)

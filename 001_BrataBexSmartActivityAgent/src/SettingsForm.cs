@@ -11,6 +11,8 @@ namespace BrataBex.SmartActivity.Agent
 
         private bool m_adminConfirmed = false;
 
+        private int m_shownLogLevelIndex;
+
         public Configuration Configuration;
         public SettingsForm(Configuration configuration)
         {
@@ -66,6 +68,7 @@ namespace BrataBex.SmartActivity.Agent
                     this.comboLogLevel.SelectedIndex = 1;
                     break;
             }
+            m_shownLogLevelIndex = this.comboLogLevel.SelectedIndex;
         }
 
         private Serilog.Events.LogEventLevel MapSelectedLogLevel()
@@ -232,9 +235,6 @@ namespace BrataBex.SmartActivity.Agent
                 // validate timecard10 data
                 if (ValidateTimeCard10Info(out string apiUrl, out string apiUsername, out string apiPassword))
                 {
-                    Configuration.TimeCard10.ApiBaseUrl = apiUrl;
-                    Configuration.TimeCard10.ApiUsername = apiUsername;
-
                     // validate license key data
                     if (ValidateSmartActivityInfo(out Guid licenseKey, out string passwordKey))
                     {
@@ -246,6 +246,8 @@ namespace BrataBex.SmartActivity.Agent
                             MessageBox.Show("Fehler beim Speichern der Einstellungen. Bitte kontaktieren Sie den Support von BrataBex");
                             return;
                         }
+                        Configuration.TimeCard10.ApiBaseUrl = apiUrl;
+                        Configuration.TimeCard10.ApiUsername = apiUsername;
 
                         // update advanced settings
                         Configuration.Inactivity.NotificationText = this.textInactivityNotificationText.Text;
@@ -270,12 +272,13 @@ namespace BrataBex.SmartActivity.Agent
                         // save admin password
                         if (!string.IsNullOrEmpty(this.textAdminPassword.Text))
                         {
-                            Configuration.AdminPasswordHash = Encryption.GenerateMD5Hash(this.textAdminPassword.Text);
+                            Configuration.AdminPasswordHash = Encryption.GeneratePasswordHash(this.textAdminPassword.Text);
                         }
 
-                        // save log level
+                        // save log level; an untouched selection keeps the current level, which the
+                        // four entries can't all show
                         Serilog.Events.LogEventLevel newLogLevel = this.MapSelectedLogLevel();
-                        if (Logging.CurrentLevel != newLogLevel)
+                        if (this.comboLogLevel.SelectedIndex != m_shownLogLevelIndex && Logging.CurrentLevel != newLogLevel)
                         {
                             Configuration.LogLevel = newLogLevel.ToString();
                             Logging.Initialize(Configuration.UserDataPath, "agent", newLogLevel.ToString());
@@ -318,18 +321,20 @@ namespace BrataBex.SmartActivity.Agent
             // ask for password if necessary
             if (!this.m_adminConfirmed)
             {
-                PasswordForm passwordForm = new PasswordForm();
-                passwordForm.ShowDialog();
-
-                if (passwordForm.DialogResult != DialogResult.OK)
+                using (PasswordForm passwordForm = new PasswordForm())
                 {
-                    return;
-                }
+                    passwordForm.ShowDialog();
 
-                if (Encryption.GenerateMD5Hash(passwordForm.Password).CompareTo(this.Configuration.AdminPasswordHash) != 0)
-                {
-                    MessageBox.Show("Falsches Passwort. Bitte versuchen Sie es erneut.");
-                    return;
+                    if (passwordForm.DialogResult != DialogResult.OK)
+                    {
+                        return;
+                    }
+
+                    if (!Encryption.VerifyPasswordHash(passwordForm.Password, this.Configuration.AdminPasswordHash))
+                    {
+                        MessageBox.Show("Falsches Passwort. Bitte versuchen Sie es erneut.");
+                        return;
+                    }
                 }
             }
 

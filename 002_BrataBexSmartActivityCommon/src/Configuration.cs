@@ -105,7 +105,7 @@ namespace BrataBex.SmartActivity.Common
         /// <summary>
         /// Until an admin password is set, this is the hash of the empty password.
         /// </summary>
-        public string AdminPasswordHash { get; set; } = Encryption.GenerateMD5Hash("");
+        public string AdminPasswordHash { get; set; } = Encryption.GeneratePasswordHash("");
 
         [JsonIgnore]
         public string UserDataPath => Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "BrataBex", "SmartActivity");

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Management;
 
 namespace BrataBex.SmartActivity.Service
@@ -18,9 +19,9 @@ namespace BrataBex.SmartActivity.Service
 
                 foreach (ManagementObject queryObj1 in searcher1.Get())
                 {
-                    // Takes the second comma-separated part of the Dependent reference and strips
-                    // the quotes from the value after its '=' to get the process id.
-                    string proccessid = ((string)queryObj1["Dependent"]).Split(',')[1].Split('=')[1].Trim('"');
+                    // Takes the value after the last '=' of the Dependent reference, its Handle key,
+                    // and strips the quotes to get the process id.
+                    string proccessid = ((string)queryObj1["Dependent"]).Split('=').Last().Trim('"');
                     ManagementObjectSearcher searcher2 = new ManagementObjectSearcher(
                         "Select * From Win32_Process Where ProcessId = " + proccessid);
 

@@ -76,7 +76,7 @@ namespace System.Management
                     {
                         result.Add(new ManagementObject(p.Id, new Dictionary<string, object>
                         {
-                            { "Dependent", $"\\\\.\\root\\cimv2:Win32_Process.SessionId=\"{p.SessionId}\",Handle=\"{p.Id}\"" }
+                            { "Dependent", $"\\\\.\\root\\cimv2:Win32_Process.Handle=\"{p.Id}\"" }
                         }));
                     }
                     else if (process.Success && p.Id.ToString() == process.Groups[1].Value)

@@ -34,13 +34,13 @@ namespace SmartActivityModelLib.TimeCard10.Models
         }
 
         /// <summary>
-        /// Sends the time of day on top of DateTime.MinValue. If the local offset is east of UTC,
-        /// ToUniversalTime clamps to MinValue. For 14:30:15 the result is 0001-01-01T14:30:15.
+        /// Sends the time of day on top of DateTime.MinValue, marked as UTC in any time zone. For
+        /// 14:30:15 the result is 0001-01-01T14:30:15Z.
         /// </summary>
         public string BookingTime {
             get {
                 var result = DateTime.MinValue;
-                result = result.ToUniversalTime();
+                result = DateTime.SpecifyKind(result, DateTimeKind.Utc);
                 result = result.AddHours(_BookingDateTime.Hour);
                 result = result.AddMinutes(_BookingDateTime.Minute);
                 result = result.AddSeconds(_BookingDateTime.Second);
