@@ -17,7 +17,7 @@ gcc -shared -fPIC -O2 -o stubs/User32/libUser32.so stubs/User32/user32.c -lXi -l
 dotnet build BrataBex.sln -nologo -v q
 # Under Mono the agent runs in a copy of the runtime named after it, so that its process name is
 # the agent's, as on Windows (Program.KillOtherAgent looks for that name).
-agent=001_BrataBexSmartActivityAgent/bin/Debug/net48/BrataBex.SmartActivity.Agent
+agent=BrataBex.SmartActivity.Agent/bin/Debug/net48/BrataBex.SmartActivity.Agent
 runtime="$(readlink -f "$(command -v mono)")"
 cmp -s "$runtime" "$agent" || cp --remove-destination "$runtime" "$agent"
 

@@ -20,7 +20,7 @@ namespace BrataBex.SmartActivity.Tests
 
         private static Process StartAgent(string display)
         {
-            var folder = Path.Combine(RepositoryFolder(), "001_BrataBexSmartActivityAgent", "bin", "Debug", "net48");
+            var folder = Path.Combine(RepositoryFolder(), "BrataBex.SmartActivity.Agent", "bin", "Debug", "net48");
             var agent = Path.Combine(folder, "BrataBex.SmartActivity.Agent");
             var start = new ProcessStartInfo(agent, agent + ".exe") { UseShellExecute = false };
             start.EnvironmentVariables["DISPLAY"] = display;
