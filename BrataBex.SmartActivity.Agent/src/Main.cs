@@ -199,7 +199,7 @@ namespace BrataBex.SmartActivity.Agent
         /// <summary>
         /// Called by the reporter when settings turn out invalid.
         /// </summary>
-        private void HandleInvalidSettings(Reporter.SettingsSource source, System.Exception exception)
+        private void HandleInvalidSettings(Reporter.SettingsSource source, Exception exception)
         {
             // Im Fall der von der API kommenden Einstellungen, löschen wir unsere interne API, 
             // da diese ja offensichtlich ungültig sind
@@ -278,7 +278,7 @@ namespace BrataBex.SmartActivity.Agent
             }
 
             // Egal, welcher Status, wir wenden die Nachricht und eventuelle Icon-Anzeigen aus
-            HideInactivityWarnng();
+            HideInactivityWarning();
 
             // The lock keeps a start from running alongside the timer's end booking.
             lock (m_stateLock)
@@ -316,7 +316,7 @@ namespace BrataBex.SmartActivity.Agent
         /// <summary>
         /// Clearing the history removes every toast of the app, including a configuration toast.
         /// </summary>
-        private void HideInactivityWarnng()
+        private void HideInactivityWarning()
         {
             if (!m_notificationShown)
             {
@@ -365,7 +365,7 @@ namespace BrataBex.SmartActivity.Agent
                             m_activityState = ActivityType.Inactive;
                             CreateBookingInternal(ActivityType.Inactive).Wait();
 
-                            HideInactivityWarnng();
+                            HideInactivityWarning();
                         }
                     }
                 }

@@ -52,7 +52,7 @@ namespace BrataBex.SmartActivity.Common
         {
             m_lastPosition = e.Position.Location;
         }
-        private string WorkstationID
+        private string WorkstationName
         {
             get
             {
@@ -222,7 +222,7 @@ namespace BrataBex.SmartActivity.Common
                 UserDeviceKey = userSid,
                 UserSID = userSid,
                 UserName = userName,
-                WorkstationName = WorkstationID,
+                WorkstationName = WorkstationName,
                 ActivityType = activityType,
                 ActivityTime = dateTime
             };

@@ -54,7 +54,7 @@ namespace BrataBex.SmartActivity.Common
             }
         }
 
-        private BookingType MapType(BrataBex.SmartActivity.Models.ActivityType type)
+        private BookingType MapType(ActType type)
         {
             switch (type)
             {
@@ -142,7 +142,7 @@ namespace BrataBex.SmartActivity.Common
 
             // Verify that we can login and fetch the current personinfo
             await Login();
-            var person = await GetPeronalInfo();
+            var person = await GetPersonalInfo();
 
             if (person != null)
             {
@@ -165,8 +165,8 @@ namespace BrataBex.SmartActivity.Common
                 };
             }
 
-            var bookingString = await GetBookingsAsync(date);
-            var lastBooking = bookingString.Data
+            var bookings = await GetBookingsAsync(date);
+            var lastBooking = bookings.Data
                 .Where(b => b.Type == ExistingBookingType.Kommen || b.Type == ExistingBookingType.Gehen)
                 .LastOrDefault();
 
@@ -196,7 +196,7 @@ namespace BrataBex.SmartActivity.Common
             });
         }
 
-        public async Task<UserDetails> GetPeronalInfo()
+        public async Task<UserDetails> GetPersonalInfo()
         {
             var response = await GetAsync<UserDetails>("/Persons/GetLoginData");
             if (response != null && response.PersonId > 0)

@@ -14,22 +14,22 @@ namespace BrataBex.SmartActivity.Service
             userSid = string.Empty;
             try
             {
-                ManagementObjectSearcher searcher1 = new ManagementObjectSearcher(
+                ManagementObjectSearcher sessionProcessSearcher = new ManagementObjectSearcher(
                     string.Format("Select * From Win32_SessionProcess Where Antecedent LIKE '%Session={0}'", sessionId));
 
-                foreach (ManagementObject queryObj1 in searcher1.Get())
+                foreach (ManagementObject sessionProcess in sessionProcessSearcher.Get())
                 {
                     // Takes the value after the last '=' of the Dependent reference, its Handle key,
                     // and strips the quotes to get the process id.
-                    string proccessid = ((string)queryObj1["Dependent"]).Split('=').Last().Trim('"');
-                    ManagementObjectSearcher searcher2 = new ManagementObjectSearcher(
-                        "Select * From Win32_Process Where ProcessId = " + proccessid);
+                    string processId = ((string)sessionProcess["Dependent"]).Split('=').Last().Trim('"');
+                    ManagementObjectSearcher processSearcher = new ManagementObjectSearcher(
+                        "Select * From Win32_Process Where ProcessId = " + processId);
 
-                    foreach (ManagementObject queryObj2 in searcher2.Get())
+                    foreach (ManagementObject process in processSearcher.Get())
                     {
                         // GetOwnerSid fills the first slot of this array with the SID string.
                         object[] argList = new object[] { string.Empty, string.Empty };
-                        int returnValue = Convert.ToInt32(queryObj2.InvokeMethod("GetOwnerSid", argList));
+                        int returnValue = Convert.ToInt32(process.InvokeMethod("GetOwnerSid", argList));
 
                         // A nonzero return means the owner could not be read, so the next process
                         // is tried.
@@ -37,7 +37,7 @@ namespace BrataBex.SmartActivity.Service
                         {
                             userSid = (string)argList[0];
                             // Win32_Process.Name is the process name; GetOwner gives the owner's user name.
-                            queryObj2.InvokeMethod("GetOwner", argList);
+                            process.InvokeMethod("GetOwner", argList);
                             userName = (string)argList[0];
                             break;
                         }
