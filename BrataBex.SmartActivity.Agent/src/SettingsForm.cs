@@ -183,7 +183,7 @@ namespace BrataBex.SmartActivity.Agent
 
                 if (!task.Result)
                 {
-                    throw new System.UnauthorizedAccessException();
+                    throw new UnauthorizedAccessException();
                 }
             }
             catch
@@ -301,7 +301,7 @@ namespace BrataBex.SmartActivity.Agent
         {
             this.m_isAdminMode = enable;
             this.groupAdvancedSettings.Visible = enable;
-            this.Height = enable ? 455 : 185;
+            this.Height = enable ? this.MaximumSize.Height : this.MinimumSize.Height;
             if (enable)
             {
                 // don't ask for password again after first time

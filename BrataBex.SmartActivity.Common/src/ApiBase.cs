@@ -27,7 +27,7 @@ namespace BrataBex.SmartActivity.Common
             get
             {
                 List<Cookie> cookies = new List<Cookie>();
-                foreach (System.Net.Cookie cookie in m_httpClientHandler.CookieContainer.GetCookies(m_client.BaseAddress))
+                foreach (Cookie cookie in m_httpClientHandler.CookieContainer.GetCookies(m_client.BaseAddress))
                 {
                     cookies.Add(cookie);
                 }
@@ -47,10 +47,10 @@ namespace BrataBex.SmartActivity.Common
                 CookieContainer = new CookieContainer(),
                 UseCookies = true
             };
-            m_client = new System.Net.Http.HttpClient(m_httpClientHandler);
+            m_client = new HttpClient(m_httpClientHandler);
             m_client.Timeout = TimeSpan.FromSeconds(10000);
 
-            m_client.BaseAddress = new System.Uri(baseUrl);
+            m_client.BaseAddress = new Uri(baseUrl);
         }
 
         public void Dispose()
@@ -77,8 +77,7 @@ namespace BrataBex.SmartActivity.Common
 
             try
             {
-                var obj = JsonConvert.DeserializeObject<T>(responseText);
-                return obj;
+                return JsonConvert.DeserializeObject<T>(responseText);
             }
             catch (Exception ex)
             {
@@ -134,8 +133,7 @@ namespace BrataBex.SmartActivity.Common
             SetHeaders(headers);
             var result = await request();
             RemoveHeaders(headers);
-            var parsedResult = await ReadResponseAs<T>(result);
-            return parsedResult;
+            return await ReadResponseAs<T>(result);
         }
 
         private async Task<string> ProcessInternalSimpleAsync<T>(Func<Task<HttpResponseMessage>> request, Dictionary<string, string> headers = null)
@@ -143,8 +141,7 @@ namespace BrataBex.SmartActivity.Common
             SetHeaders(headers);
             var response = await request();
             RemoveHeaders(headers);
-            var responseText = await response.Content.ReadAsStringAsync();
-            return responseText;
+            return await response.Content.ReadAsStringAsync();
         }
 
         /// <summary>

@@ -40,7 +40,7 @@ namespace BrataBex.SmartActivity.Models
         /// </summary>
         public static int ComputeHash(this TrackActivityRequest request)
         {
-            using (var alg = System.Security.Cryptography.SHA256.Create())
+            using (var alg = SHA256.Create())
             {
                 var hashString = string.Format("{0}{1}{2}", request.UserDeviceKey, request.ActivityType, request.ActivityTime.Ticks);
                 return BitConverter.ToInt32(alg.ComputeHash(Encoding.UTF8.GetBytes(hashString)), 0);
