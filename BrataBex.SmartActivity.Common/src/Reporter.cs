@@ -52,13 +52,6 @@ namespace BrataBex.SmartActivity.Common
         {
             m_lastPosition = e.Position.Location;
         }
-        private string WorkstationName
-        {
-            get
-            {
-                return Environment.MachineName;
-            }
-        }
 
         public bool BookInactivity
         {
@@ -222,7 +215,7 @@ namespace BrataBex.SmartActivity.Common
                 UserDeviceKey = userSid,
                 UserSID = userSid,
                 UserName = userName,
-                WorkstationName = WorkstationName,
+                WorkstationName = UserInfo.WorkstationName,
                 ActivityType = activityType,
                 ActivityTime = dateTime
             };
